@@ -1,0 +1,9 @@
+namespace NinjaTrader.NinjaScript.DrawingTools
+{
+	public class TrendLevel : PriceLevel
+	{
+		public TrendLevel()
+		{
+		}
+	}
+}
